@@ -1,8 +1,7 @@
 using System;
 using UnityEngine;
 
-// The start: plays the engine's part for one level (builds the scene, sends the engine's messages,
-// runs its clock) and prints the level after each step.
+// The start: plays the engine's part for one level and prints the level after each step.
 public class Scene {
 	public GameObject bus = new GameObject(), flechas = new GameObject();
 	public ParkController park;
@@ -41,11 +40,17 @@ public class Scene {
 		return hija;
 	}
 
-	// Sends the bus a trigger message about bay i, once a physics step.
+	// Sends the bus a trigger message about bay i, once a step.
 	public void trigger(string mensaje, int i, int pasos = 1)
 	{
 		for (int paso = 0; paso < pasos; paso++)
 			bus.SendMessage(mensaje, triggers[i].GetComponent<Collider>());
+	}
+
+	public void aparca(int i)
+	{
+		trigger("OnTriggerEnter", i);
+		trigger("OnTriggerStay", i, 101);
 	}
 
 	public void muestra(string paso)
@@ -78,12 +83,10 @@ public class Scene {
 		muestra("50 steps in bay 1");
 		trigger("OnTriggerExit", 0);
 		muestra("left bay 1");
-		foreach (int i in new[] { 0, 3 })
-		{
-			trigger("OnTriggerEnter", i);
-			trigger("OnTriggerStay", i, 101);
-			muestra("parked in bay " + (i + 1));
-		}
+		aparca(0);
+		muestra("parked in bay 1");
+		aparca(3);
+		muestra("parked in bay 4");
 		Time.Advance(180f);
 		muestra("180 s later");
 		GlobalVars.sound = false;

@@ -23,6 +23,7 @@ public class ParkController : MonoBehaviour {
 
         establece_tiempopartida_nivel();
         flechas_salida.SetActive(false);
+        StartCoroutine(tiempo_reactivacion());
     }
 
     void establece_tiempopartida_nivel()

@@ -8,6 +8,7 @@ public class anima_flecha : MonoBehaviour {
 	private int interval = 1;
 
 	void Start () {
+		StartCoroutine(anima_flechi());
 	}
 	
 	/// <summary>

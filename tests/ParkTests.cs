@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// GlobalVars and the clock are static: the tests stay in one class, which xunit runs in turn.
+// GlobalVars and the clock are static: the tests stay in one class.
 public class ParkTests {
 	static Scene empieza()
 	{
@@ -13,7 +13,7 @@ public class ParkTests {
 	[Fact]
 	public void LevelStart()
 	{
-		float[] tiempos = { 160f, 155f, 155f, 150f, 150f, 145f, 145f, 140f, 140f, 130f };
+		float[] tiempos = { 160, 155, 155, 150, 150, 145, 145, 140, 140, 130 };
 		for (GlobalVars.nivel = 1; GlobalVars.nivel <= 10; GlobalVars.nivel++)
 		{
 			GlobalVars.peoplePicked = GlobalVars.coinsEarned = 3;
@@ -48,14 +48,12 @@ public class ParkTests {
 		escena.trigger("OnTriggerEnter", 2);
 		escena.trigger("OnTriggerStay", 2, 100);
 		escena.bus.SendMessage("OnTriggerStay", new GameObject().AddComponent<Collider>());
-		Assert.True(escena.bahias[2].activeSelf && zona.marca_dentro.activeSelf);
+		Assert.True(escena.bahias[2].activeSelf && zona.marca_dentro.activeSelf && GlobalVars.tiempoPartida == 160f);
 		Assert.False(escena.park.nani.isPlaying || GlobalVars.puede_abrir);
-		Assert.Equal(160f, GlobalVars.tiempoPartida);
 
 		escena.trigger("OnTriggerStay", 2);
 		Assert.False(escena.bahias[2].activeSelf || zona.marca_dentro.activeSelf);
-		Assert.True(escena.park.nani.isPlaying && GlobalVars.puede_abrir);
-		Assert.Equal(180f, GlobalVars.tiempoPartida);
+		Assert.True(escena.park.nani.isPlaying && GlobalVars.puede_abrir && GlobalVars.tiempoPartida == 180f);
 	}
 
 	[Fact]
@@ -68,5 +66,32 @@ public class ParkTests {
 		Assert.False(escena.triggers[0].GetComponent<ZonaAparc>().marca_dentro.activeSelf);
 		escena.trigger("OnTriggerStay", 0, 100);
 		Assert.True(escena.bahias[0].activeSelf);
+	}
+
+	[Fact]
+	public void HiddenBaysComeBackEvery180Seconds()
+	{
+		Scene escena = empieza();
+		escena.aparca(1);
+		escena.aparca(6);
+		Time.Advance(179f);
+		Assert.False(escena.bahias[1].activeSelf || escena.bahias[6].activeSelf);
+		Time.Advance(1f);
+		Assert.All(escena.bahias, b => Assert.True(b.activeSelf));
+	}
+
+	[Fact]
+	public void ExitArrowsLightInTurn()
+	{
+		Scene escena = empieza();
+		escena.flechas.SetActive(true);
+		escena.flechas.SendMessage("Start");
+		anima_flecha a = escena.anima;
+		GameObject[] orden = { a.f1, a.f2, a.f3, a.f4, a.f1 };
+		foreach (GameObject lit in orden)
+		{
+			Assert.All(orden, f => Assert.Equal(f == lit, f.activeSelf));
+			Time.Advance(0.25f);
+		}
 	}
 }
