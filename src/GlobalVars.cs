@@ -1,6 +1,4 @@
-/// <summary>
-/// State shared across the game's scripts. The game begins on level 1 with sound on.
-/// </summary>
+// State shared across the game's scripts; the game begins on level 1 with sound on.
 public class GlobalVars {
 	public static int nivel = 1;
 	public static float tiempoPartida;

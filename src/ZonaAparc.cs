@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// Sits on a bay's trigger and marks whether the bus is inside it.
-/// </summary>
+// Sits on a bay's trigger and marks whether the bus is inside it.
 public class ZonaAparc : MonoBehaviour {
 	public GameObject marca_normal, marca_dentro;
 

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine: only the members this level's scripts call, plus AddComponent,
-// SendMessage and a clock for the host that plays the engine's part. No physics, rendering or audio.
+// Stand-in for the Unity engine: the members the scripts call, plus what a host needs to play the
+// engine (AddComponent, SendMessage, a clock). No physics, rendering or audio.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -48,7 +48,7 @@ namespace UnityEngine {
 			return component;
 		}
 
-		// Calls the named method, private too, on each component that has it, as the engine does.
+		// Calls the named method, private too, on each component that has it.
 		public void SendMessage(string name, object value = null)
 		{
 			foreach (Component component in components.ToArray())
@@ -59,10 +59,9 @@ namespace UnityEngine {
 		}
 	}
 
-	// The clock: a coroutine runs to its first WaitForSeconds; Advance resumes, in time order, each
-	// one whose wait ends within the seconds given.
+	// The clock: Advance resumes, in time order, each coroutine whose wait ends within the seconds.
 	public static class Time {
-		public static float time { get; private set; }
+		public static float time;
 		static List<(float until, IEnumerator routine)> waiting = new List<(float, IEnumerator)>();
 
 		internal static void Run(IEnumerator routine)
